@@ -139,7 +139,7 @@ namespace BaseMath
             Plane? Result;
             try
             {
-                Result = new Plane(_b, _a, _c);
+                Result = Plane.FromPoints(_b, _a, _c);
             }
             catch
             {
