@@ -20,9 +20,7 @@ namespace BaseMath
         public static bool IsRotatedOrMovedCS(CoordinateSystem _cs0, CoordinateSystem _cs1)
         {
             if (_cs0 == null || _cs1 == null) return false;
-            Plane pl0 = new Plane(_cs0.Origin, _cs0.ZAxis.Normalize());
-            Plane pl1 = new Plane(_cs1.Origin, _cs1.ZAxis.Normalize());
-            return pl0.SignedDistanceTo(pl1) != 0 || pl0.Normal != pl1.Normal ||
+            return _cs0.Origin != _cs1.Origin ||
                    (_cs1.XAxis.Normalize() != _cs0.XAxis.Normalize()) || (_cs1.YAxis.Normalize() != _cs0.YAxis.Normalize()) ||
                    (_cs1.ZAxis.Normalize() != _cs0.ZAxis.Normalize());
         }
