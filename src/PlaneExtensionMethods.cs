@@ -68,7 +68,7 @@ namespace BaseMath
         public static bool LiesOnPlane(this Plane _base_plane, Plane _plane, double _tolerance = MathCommon.NearPointTolerance)
         {
             if (!IsParallel(_base_plane, _plane, _tolerance)) return false;
-            if (Math.Abs(_base_plane.SignedDistanceTo(_plane)) > _tolerance) return false;
+            if (Math.Abs(_base_plane.SignedDistanceTo(_plane.RootPoint)) > _tolerance) return false;
             return true;
         }
         /// <summary>

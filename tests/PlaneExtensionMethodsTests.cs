@@ -64,6 +64,14 @@ namespace BaseMath.Tests
         }
 
         [Fact]
+        public void LiesOnPlane_LetsTheCallersToleranceDecideForPlanes()
+        {
+            var nearlyFloor = new Plane(new Point3D(0, 0, 1e-7), new Vector3D(1e-4, 0, 1).Normalize());
+            Assert.True(Floor.LiesOnPlane(nearlyFloor, 1e-6));
+            Assert.False(Floor.LiesOnPlane(nearlyFloor));
+        }
+
+        [Fact]
         public void GetPlanePoints_ReturnsThreePointsDefiningThePlane()
         {
             var points = new List<Point3D> { new Point3D(0, 0, 1), new Point3D(1, 0, 1), new Point3D(2, 0, 1), new Point3D(0, 1, 1), new Point3D(1, 1, 1) };
