@@ -18,7 +18,7 @@ namespace BaseMath
             double[] output = new double[outputWidth * outputHeight];
 
             // Scale factors map an output index back to input space; for 4 -> 8 pixels xF = 0.5,
-            // so x = 3 lands at 3 * 0.5 - 0.5 = 1.0.
+            // so x = 3 lands at (3 + 0.5) * 0.5 - 0.5 = 1.25.
             double xF = (double)inputWidth / (double)outputWidth;
             double yF = (double)inputHeight / (double)outputHeight;
             int xMax = inputWidth - 1;
@@ -26,9 +26,9 @@ namespace BaseMath
 
             Parallel.For(0, outputHeight, y =>
             {
-                // The -0.5 shifts to pixel centres; for y = 0 this gives -0.5, which is clamped to
-                // row 0 below.
-                double yPos = (double)y * yF - 0.5;
+                // The +0.5 and -0.5 map pixel centres to pixel centres; for y = 0 in an upscale this
+                // gives a negative yPos, which is clamped to row 0 below.
+                double yPos = ((double)y + 0.5) * yF - 0.5;
                 int yOlder = (int)Math.Floor(yPos);
                 int yNewer;
                 // Positions before the first row clamp both neighbours to row 0; the weight below
@@ -52,7 +52,7 @@ namespace BaseMath
 
                 for (int x = 0; x < outputWidth; x++)
                 {
-                    double xPos = (double)x * xF - 0.5;
+                    double xPos = ((double)x + 0.5) * xF - 0.5;
                     int xOlder = (int)Math.Floor(xPos);
                     int xNewer;
                     if (xOlder < 0)
