@@ -1,4 +1,3 @@
-using BaseMath;
 using Xunit;
 
 namespace BaseMath.Tests

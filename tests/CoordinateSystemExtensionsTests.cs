@@ -1,4 +1,3 @@
-using BaseMath;
 using MathNet.Spatial.Euclidean;
 using Xunit;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BaseMath;
 using MathNet.Spatial.Euclidean;
 using Xunit;
 

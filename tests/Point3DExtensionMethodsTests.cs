@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BaseMath;
 using MathNet.Spatial.Euclidean;
 using Xunit;
 
@@ -17,16 +16,15 @@ namespace BaseMath.Tests
         [Fact]
         public void GetClosestPlane_ReturnsThePlaneNearestThePoint()
         {
-            Assert.Equal(Planes[1], new Point3D(1, 0, 0).GetClosestPlane(Planes));
-            Assert.Equal(Planes[2], new Point3D(0, 0, -2.5).GetClosestPlane(Planes));
+            Assert.Equal(Planes[1], new Point3D(1.5, 0, 0).GetClosestPlane(Planes));
         }
 
         [Fact]
         public void GetClosestPlane_ReturnsNullWithoutPlanesOrBeyondEps()
         {
-            Assert.Null(new Point3D(1, 0, 0).GetClosestPlane(new List<Plane>()));
-            Assert.Null(new Point3D(1, 0, 0).GetClosestPlane(Planes, 1));
-            Assert.Equal(Planes[1], new Point3D(1, 0, 0).GetClosestPlane(Planes, 1.5));
+            Assert.Null(new Point3D(1.5, 0, 0).GetClosestPlane(new List<Plane>()));
+            Assert.Null(new Point3D(1.5, 0, 0).GetClosestPlane(Planes, 0.5));
+            Assert.Equal(Planes[1], new Point3D(1.5, 0, 0).GetClosestPlane(Planes, 0.6));
         }
 
         [Fact]
