@@ -7,6 +7,7 @@ namespace BaseMath.Tests
     public class PlaneExtensionMethodsTests
     {
         private static readonly Plane Floor = new Plane(new Point3D(0, 0, 0), UnitVector3D.ZAxis);
+        private static readonly Plane Tilted = new Plane(new Point3D(0, 0, 0.1), new Vector3D(1, 0, 1).Normalize());
 
         private static Plane AtHeight(double _z)
         {
@@ -29,15 +30,13 @@ namespace BaseMath.Tests
         [Fact]
         public void GetClosestPlane_ReturnsTheNearestParallelPlane()
         {
-            var tilted = new Plane(new Point3D(0, 0, 0.1), new Vector3D(1, 0, 1).Normalize());
-            Assert.Equal(AtHeight(-1), Floor.GetClosestPlane(new[] { tilted, AtHeight(3), AtHeight(-1) }));
+            Assert.Equal(AtHeight(-1), Floor.GetClosestPlane(new[] { Tilted, AtHeight(3), AtHeight(-1) }));
         }
 
         [Fact]
         public void GetClosestPlane_ReturnsNullWithoutAParallelPlaneOrBeyondEps()
         {
-            var tilted = new Plane(new Point3D(0, 0, 0.1), new Vector3D(1, 0, 1).Normalize());
-            Assert.Null(Floor.GetClosestPlane(new[] { tilted }));
+            Assert.Null(Floor.GetClosestPlane(new[] { Tilted }));
             Assert.Null(Floor.GetClosestPlane(new[] { AtHeight(3), AtHeight(-1) }, 1));
             Assert.Equal(AtHeight(-1), Floor.GetClosestPlane(new[] { AtHeight(3), AtHeight(-1) }, 1.5));
         }
