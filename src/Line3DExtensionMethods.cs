@@ -15,7 +15,7 @@ namespace BaseMath
         {
             if (_points == null || _points.Count < 2) return null;
             Point3D? pt0 = null; Point3D? pt1 = null;
-            if (!GetTwoDifferentPoins(_points, out pt0, out pt1, _tolerance)) return null;
+            if (!GetTwoDifferentPoints(_points, out pt0, out pt1, _tolerance)) return null;
             Line3D line;
             if (pt0.HasValue && pt1.HasValue)
                 line = new Line3D(pt0.Value, pt1.Value);
@@ -35,7 +35,7 @@ namespace BaseMath
         /// Returns true even when no such point exists, leaving both outputs null, so callers must
         /// check HasValue.
         /// </summary>
-        internal static bool GetTwoDifferentPoins(ICollection<Point3D> _points, out Point3D? _pt0, out Point3D? _pt1, double _tolerance = MathCommon.NearPointTolerance)
+        internal static bool GetTwoDifferentPoints(ICollection<Point3D> _points, out Point3D? _pt0, out Point3D? _pt1, double _tolerance = MathCommon.NearPointTolerance)
         {
             _pt0 = null;
             _pt1 = null;

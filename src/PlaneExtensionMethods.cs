@@ -19,11 +19,11 @@ namespace BaseMath
             _neighbour = new Plane();
             foreach (var plane in _planes)
             {
-                double distanece = _base.SignedDistanceTo(plane);
-                if (distanece > 0 && distanece < MinDistance)
+                double distance = _base.SignedDistanceTo(plane);
+                if (distance > 0 && distance < MinDistance)
                 {
                     _neighbour = plane;
-                    MinDistance = distanece;
+                    MinDistance = distance;
                     Result = true;
                 }
             }
@@ -95,7 +95,7 @@ namespace BaseMath
         {
             if (_points == null || _points.Count < 3) return null;
             Point3D? pt0 = null; Point3D? pt1 = null; Point3D? pt2 = null;
-            if (!Line3DExtensionMethods.GetTwoDifferentPoins(_points, out pt0, out pt1, _tolerance)) return null;
+            if (!Line3DExtensionMethods.GetTwoDifferentPoints(_points, out pt0, out pt1, _tolerance)) return null;
             if (!pt0.HasValue || !pt1.HasValue) return null;
             var line = new Line3D(pt0.Value, pt1.Value);
             Plane? plane = null;
