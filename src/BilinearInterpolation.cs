@@ -47,8 +47,8 @@ namespace BaseMath
                 double yOlderWeight = 1d - yNewerWeight;
 
                 int offset = outputWidth * y;
-                int attack = inputWidth * yOlder;
-                int release = inputWidth * yNewer;
+                int olderRowOffset = inputWidth * yOlder;
+                int newerRowOffset = inputWidth * yNewer;
 
                 for (int x = 0; x < outputWidth; x++)
                 {
@@ -67,8 +67,8 @@ namespace BaseMath
                     double xNewerWeight = xPos - xOlder;
                     double xOlderWeight = 1d - xNewerWeight;
 
-                    output[offset + x] = (yOlderWeight * (xOlderWeight * input[attack + xOlder] + xNewerWeight * input[attack + xNewer]) + 
-                        yNewerWeight * (xOlderWeight * input[release + xOlder] + xNewerWeight * input[release + xNewer]));
+                    output[offset + x] = (yOlderWeight * (xOlderWeight * input[olderRowOffset + xOlder] + xNewerWeight * input[olderRowOffset + xNewer]) + 
+                        yNewerWeight * (xOlderWeight * input[newerRowOffset + xOlder] + xNewerWeight * input[newerRowOffset + xNewer]));
                 }
             });
             return output;
