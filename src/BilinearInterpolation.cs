@@ -19,8 +19,8 @@ namespace BaseMath
 
             // Scale factors map an output index back to input space; for 4 -> 8 pixels xF = 0.5,
             // so x = 3 lands at (3 + 0.5) * 0.5 - 0.5 = 1.25.
-            double xF = (double)inputWidth / (double)outputWidth;
-            double yF = (double)inputHeight / (double)outputHeight;
+            double xF = (double)inputWidth / outputWidth;
+            double yF = (double)inputHeight / outputHeight;
             int xMax = inputWidth - 1;
             int yMax = inputHeight - 1;
 
@@ -28,14 +28,14 @@ namespace BaseMath
             {
                 // The +0.5 and -0.5 map pixel centres to pixel centres; for y = 0 in an upscale this
                 // gives a negative yPos, which is clamped to row 0 below.
-                double yPos = ((double)y + 0.5) * yF - 0.5;
+                double yPos = (y + 0.5) * yF - 0.5;
                 int yOlder = (int)Math.Floor(yPos);
                 int yNewer;
                 // Positions before the first row clamp both neighbours to row 0; the weight below
                 // then uses yOlder = 0 against a negative yPos.
                 if (yOlder < 0)
                 {
-                    yNewer = yOlder = 0; ;
+                    yNewer = yOlder = 0;
                 }
                 else
                 {
@@ -52,13 +52,13 @@ namespace BaseMath
 
                 for (int x = 0; x < outputWidth; x++)
                 {
-                    double xPos = ((double)x + 0.5) * xF - 0.5;
+                    double xPos = (x + 0.5) * xF - 0.5;
                     int xOlder = (int)Math.Floor(xPos);
                     int xNewer;
                     if (xOlder < 0)
                     {
                         // Same edge clamping as for rows, applied to columns.
-                        xNewer = xOlder = 0; ;
+                        xNewer = xOlder = 0;
                     }
                     else
                     {
