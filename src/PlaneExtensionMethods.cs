@@ -58,8 +58,7 @@ namespace BaseMath
         /// </summary>
         public static bool IsParallel(this Plane _base_plane, Plane _other_plane, double _tolerance = MathCommon.NearPointTolerance)
         {
-            var unit_vector_normal = _base_plane.Normal;
-            return unit_vector_normal.IsParallelTo(_other_plane.Normal, _tolerance);
+            return _base_plane.Normal.IsParallelTo(_other_plane.Normal, _tolerance);
         }
         /// <summary>
         /// Coincident means parallel and within the tolerance in distance; the same tolerance is
@@ -126,8 +125,7 @@ namespace BaseMath
         /// </summary>
         public static Plane? GetPlane(Point3D _a, Point3D _b, Point3D _c, double _tolerance = MathCommon.NearPointTolerance)
         {
-            Vector3D vector;
-            vector = _a - _b;
+            Vector3D vector = _a - _b;
             if (vector.Length < _tolerance)
                 return null;
             vector = _a - _c;
@@ -136,16 +134,14 @@ namespace BaseMath
             vector = _c - _b;
             if (vector.Length < _tolerance)
                 return null;
-            Plane? Result;
             try
             {
-                Result = Plane.FromPoints(_b, _a, _c);
+                return Plane.FromPoints(_b, _a, _c);
             }
             catch
             {
-                Result = null;
+                return null;
             }
-            return Result;
         }
     }
 }
