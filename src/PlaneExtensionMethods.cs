@@ -11,6 +11,7 @@ namespace BaseMath
         /// <summary>
         /// Finds the plane at the smallest strictly positive signed distance, i.e. the nearest one
         /// on the normal side of the base plane. Planes at zero or negative distance are ignored.
+        /// Planes not parallel to the base plane are skipped.
         /// </summary>
         public static bool GetNeighbouringPlane(this Plane _base, IEnumerable<Plane> _planes, out Plane _neighbour)
         {
@@ -19,6 +20,7 @@ namespace BaseMath
             _neighbour = new Plane();
             foreach (var plane in _planes)
             {
+                if (!IsParallel(_base, plane, PlaneParallelTolerance)) continue;
                 double distance = _base.SignedDistanceTo(plane);
                 if (distance > 0 && distance < MinDistance)
                 {

@@ -17,7 +17,7 @@ namespace BaseMath.Tests
         [Fact]
         public void GetNeighbouringPlane_FindsTheNearestPlaneOnTheNormalSide()
         {
-            Assert.True(Floor.GetNeighbouringPlane(new[] { AtHeight(-0.5), AtHeight(3), AtHeight(2), AtHeight(0) }, out Plane neighbour));
+            Assert.True(Floor.GetNeighbouringPlane(new[] { AtHeight(-0.5), Tilted, AtHeight(3), AtHeight(2), AtHeight(0) }, out Plane neighbour));
             Assert.Equal(AtHeight(2), neighbour);
         }
 
